@@ -1,0 +1,26 @@
+// InputSistema.cs
+using UnityEngine;
+using UnityEngine.InputSystem;
+using UnityEngine.UIElements;
+
+/// <summary>
+/// Turns on the three camera input actions; InputActions receive no input until they are enabled.
+/// </summary>
+public class Inputsistema : MonoBehaviour
+{
+    public InputAction cameraMove;
+    public InputAction cameraRotacao;
+    public InputAction cameraZoom;
+
+    void Start()
+    {
+        cameraMove.Enable();
+        cameraRotacao.Enable();
+        cameraZoom.Enable();
+    }
+
+    void Update()
+    {
+        
+    }
+}
