@@ -147,8 +147,8 @@ public class NewPlayerNav : MonoBehaviour
 
     public void AlunoAnimacaoControle()
     {
-        // alvo starts null and is first set by a schedule method, so this line needs that
-        // assignment to have happened before it runs.
+        // alvo starts null until a schedule method sets it; until then the student stays put.
+        if (alvo == null) return;
         agent.SetDestination(alvo.position);
 
         // 0.5 units is the arrival radius for the walk animation; agent stopping distance is not
@@ -349,8 +349,8 @@ public class NewPlayerNav : MonoBehaviour
     {
         if (podeGeraLivre)
         {
-            // Int Random.Range(0, 7) gives 0 to 6, so cases 7 and 8 are never reached.
-            int sorteio = Random.Range(0, 7);
+            // Int Random.Range(0, 9) gives 0 to 8, one of the nine cases below.
+            int sorteio = Random.Range(0, 9);
             switch (sorteio)
             {
                 case 0:
@@ -391,8 +391,8 @@ public class NewPlayerNav : MonoBehaviour
     {
         if (podeGeraLivre1)
         {
-            // Same draw as Livre: 0 to 6, cases 7 and 8 are unreachable.
-            int sorteio = Random.Range(0, 7);
+            // Same draw as Livre: 0 to 8.
+            int sorteio = Random.Range(0, 9);
             switch (sorteio)
             {
                 case 0:
@@ -432,8 +432,8 @@ public class NewPlayerNav : MonoBehaviour
     {
         if (podeGeraLivre2)
         {
-            // Same draw as Livre: 0 to 6, cases 7 and 8 are unreachable.
-            int sorteio = Random.Range(0, 7);
+            // Same draw as Livre: 0 to 8.
+            int sorteio = Random.Range(0, 9);
             switch (sorteio)
             {
                 case 0:
@@ -472,8 +472,8 @@ public class NewPlayerNav : MonoBehaviour
     {
         if (podeGeraLivre3)
         {
-            // Same draw as Livre: 0 to 6, cases 7 and 8 are unreachable.
-            int sorteio = Random.Range(0, 7);
+            // Same draw as Livre: 0 to 8.
+            int sorteio = Random.Range(0, 9);
             switch (sorteio)
             {
                 case 0:

@@ -62,6 +62,8 @@ public class SistemaCamera : MonoBehaviour
     {
         ZoomDaCameraOrthographic();
         MovimetoDaCameraMouse();
+        MovimetoDaCamera();
+        RotacaoDaCamera();
     }
 
     public void MovimetoDaCamera()

@@ -346,5 +346,6 @@ public class UI : MonoBehaviour
     //Sai da cena
     public void SairCena()
     {
+        Application.Quit();
     }
 }

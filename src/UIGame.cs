@@ -299,8 +299,8 @@ public class UIGame : MonoBehaviour
 
     public void VoltaparaMenuPrincipal()
     {
-        // Time.timeScale is not reset here, so loading the menu from the pause panel keeps time at
-        // 0.
+        // Time runs again, or the menu's fades would stay frozen after the pause panel.
+        Time.timeScale = 1f;
         SceneManager.LoadScene("Menu");
     }
 }
