@@ -355,7 +355,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.CarregarPendente();
             Time.deltaTime = frameTime * Time.timeScale;
             List<MonoBehaviour> scripts = Ativos().OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
-            foreach (MonoBehaviour script in scripts.Where(s => !s.iniciado))
+            foreach (MonoBehaviour script in scripts.Where(s => !s.iniciado && s.enabled && s.gameObject.activeInHierarchy))
             {
                 script.iniciado = true;
                 Chamar(script, "Start");
