@@ -362,18 +362,18 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in scripts.Where(s => s.iniciado && s.enabled && s.gameObject.activeInHierarchy))
                 Chamar(script, "Update");
-            foreach (Component componente in Ativos().ToList())
+            List<Component> ativos = Ativos().ToList();
+            foreach (Component componente in ativos)
                 componente.Passo();
-            Gatilhos();
+            Gatilhos(ativos.OfType<Collider>().ToList());
             Input.FimDoQuadro();
         }
 
         static IEnumerable<Component> Ativos() =>
             objetos.ToList().Where(o => o.activeInHierarchy).SelectMany(o => o.componentes.ToList());
 
-        static void Gatilhos()
+        static void Gatilhos(List<Collider> colisores)
         {
-            List<Collider> colisores = Ativos().OfType<Collider>().ToList();
             foreach (Collider gatilho in colisores.Where(c => c.isTrigger))
                 foreach (Collider outro in colisores.Where(c => c.gameObject != gatilho.gameObject))
                 {
