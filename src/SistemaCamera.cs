@@ -22,8 +22,9 @@ public class SistemaCamera : MonoBehaviour
     [SerializeField]
     float cameraZoomVelociade = 10f;
 
+    // World units per pixel dragged.
     [SerializeField]
-    float cameraMoveVelociadeMouse = 5f;
+    float cameraMoveVelociadeMouse = 0.08f;
 
     [Header("CameraMoviMouse")]
     [SerializeField]
@@ -101,15 +102,15 @@ public class SistemaCamera : MonoBehaviour
             Vector2 deltaMouse = (Vector2)Input.mousePosition - utimoPosicaoMouse;
             movimetoInput.x = -deltaMouse.x;
             movimetoInput.y = -deltaMouse.y;
-            // The delta is measured per frame, so speed depends on how fast the mouse moves,
-            // scaled by cameraMoveVelociadeMouse.
+            // The delta is the pixels moved since the last frame, so the pan follows the mouse
+            // whatever the frame rate or time scale, scaled by cameraMoveVelociadeMouse.
             utimoPosicaoMouse = Input.mousePosition;
         }
             
         // Screen Y moves along forward, so with a tilted camera panning also changes height.
         Vector3 movimeto = transform.forward * movimetoInput.y + transform.right * movimetoInput.x;
         
-        transform.position += movimeto * cameraMoveVelociadeMouse  * Time.deltaTime;
+        transform.position += movimeto * cameraMoveVelociadeMouse;
     }
 
     public void RotacaoDaCamera()

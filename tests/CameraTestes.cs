@@ -14,14 +14,17 @@ public class CameraTestes
     [Fact]
     public void Arrastar_move_a_camera_e_a_roda_muda_o_tamanho_e_a_lente()
     {
-        Hospedeiro hospedeiro = Jogando();
+        Hospedeiro hospedeiro = Partida.Jogo();
         SistemaCamera sistema = Partida.Achar<SistemaCamera>();
         CinemachineVirtualCamera lente = Partida.Achar<CinemachineVirtualCamera>();
         Vector3 antes = sistema.transform.position;
-        // Four frames of 25 pixels, each moving 25 * 5 * 0.05 against the mouse.
+        // 100 pixels at 0.08 units each, against the mouse, with the clock still stopped.
         hospedeiro.Executar("drag 100 0");
-        Assert.Equal(antes.x - 25, sistema.transform.position.x, 0.001f);
+        Assert.Equal(antes.x - 8, sistema.transform.position.x, 0.001f);
         Assert.True(Cursor.visible);
+        hospedeiro.Clicar("TimePlay");
+        hospedeiro.Executar("drag 100 0");
+        Assert.Equal(antes.x - 16, sistema.transform.position.x, 0.001f);
 
         hospedeiro.Executar("scroll -1");
         Assert.Equal(20, sistema.zoomSize);
