@@ -18,6 +18,8 @@ public class Hospedeiro
 {
     /// <summary>The fixed frame time, in seconds of unscaled time.</summary>
     public const float Quadro = 0.05f;
+    /// <summary>What the host understands, as it tells the player.</summary>
+    public const string Comandos = "commands: click NAME, wait S, scroll Y, drag DX DY, axis NAME V, action NAME X [Y Z], show [NAME]";
     public bool terminou;
     readonly TextWriter saida;
 
@@ -73,7 +75,7 @@ public class Hospedeiro
                 Mostrar(partes[1]);
                 return;
             default:
-                saida.WriteLine("commands: click NAME, wait S, scroll Y, drag DX DY, axis NAME V, action NAME X [Y Z], show [NAME]");
+                saida.WriteLine(Comandos);
                 return;
         }
     }

@@ -6,7 +6,7 @@ public static class Programa
     public static void Main()
     {
         Hospedeiro hospedeiro = new Hospedeiro(Console.Out);
-        Console.WriteLine("commands: click NAME, wait S, scroll Y, drag DX DY, axis NAME V, action NAME X [Y Z], show [NAME]");
+        Console.WriteLine(Hospedeiro.Comandos);
         string linha;
         while (!hospedeiro.terminou && (linha = Console.ReadLine()) != null)
         {
