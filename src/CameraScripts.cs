@@ -1,4 +1,3 @@
-// CameraScripts.cs
 using Cinemachine;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-// CenaManager.cs
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -1,4 +1,3 @@
-// Construir.cs
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
@@ -19,7 +18,7 @@ public class Construir : MonoBehaviour
     }
 
     /// <summary>
-    /// The cost here is 0. It sets podeRecepcao, which other code can read.
+    /// The cost here is 0. It sets podeRecepcao, which starts the students' day in NewPlayerNav.
     /// </summary>
     public void CRecepcao()
     {

@@ -1,4 +1,3 @@
-// DadoManager.cs
 using UnityEngine;
 using UnityEngine.TextCore.Text;
 using UnityEngine.UI;
@@ -24,7 +23,7 @@ public class DadoManager : MonoBehaviour
     public float pontosMutiplicador;
     public float futuroMutiplicador;
     /// <summary>
-    /// Set to 10 in Start but not read by the classes shown.
+    /// Set to 10 in Start but not read by any script.
     /// </summary>
     public float precoDaSala;
 

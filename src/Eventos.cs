@@ -1,4 +1,3 @@
-// Eventos.cs
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-// InputSistema.cs
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.UIElements;

@@ -1,4 +1,3 @@
-// MudarLayer.cs
 using UnityEngine;
 
 public class MudarLayer : MonoBehaviour
