@@ -1,8 +1,7 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Holds only empty Start and Update; the scene-management import is not used here.
+/// Holds only empty Start and Update.
 /// </summary>
 public class CenaManager : MonoBehaviour
 {

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine and its modules Events, AI, SceneManagement,
-// Rendering, TextCore.Text, UIElements). Not the engine: a plain player loop and the members
-// that the game's scripts and the host program call, written for this project.
+// Stand-in for the Unity engine (UnityEngine and its modules Events, AI, SceneManagement).
+// Not the engine: a plain player loop and the members that the game's scripts and the host
+// program call, written for this project.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -466,19 +466,4 @@ namespace UnityEngine.SceneManagement
             cenas[nome]();
         }
     }
-}
-
-namespace UnityEngine.Rendering
-{
-    internal class Placeholder { }
-}
-
-namespace UnityEngine.TextCore.Text
-{
-    internal class Placeholder { }
-}
-
-namespace UnityEngine.UIElements
-{
-    internal class Placeholder { }
 }
