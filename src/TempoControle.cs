@@ -39,9 +39,9 @@ public class TempoControle : MonoBehaviour
 
         minutos = Mathf.FloorToInt(tempoAtual % 60);
 
-        mostraDia.text = ($"DIA {dias:00}").ToString();
+        mostraDia.text = $"DIA {dias:00}";
 
-        mostraTempo.text = ($"{horas:00}:{minutos:00}").ToString();
+        mostraTempo.text = $"{horas:00}:{minutos:00}";
 
         // Between midnight and 05:59 the clock runs 10 times faster than the base rate instead of
         // 3, to skip the night.
@@ -56,35 +56,35 @@ public class TempoControle : MonoBehaviour
 
         if(horas >= 5 && horas < 7)
         {
-            atividade = ("RECEPECAO");
+            atividade = "RECEPECAO";
         }
         else if (horas >= 7 && horas < 12)
         {
-            atividade = ("AULA");
+            atividade = "AULA";
         }
         else if (horas >= 12 && horas < 15)
         {
-            atividade = ("LIVRE");
+            atividade = "LIVRE";
         }
         else if (horas >= 15 && horas < 17)
         {
-            atividade = ("LIVRE");
+            atividade = "LIVRE";
         }
         else if (horas >= 17 && horas < 19)
         {
-            atividade = ("LIVRE");
+            atividade = "LIVRE";
         }
         else if (horas >= 19 && horas < 22)
         {
-            atividade = ("LIVRE");
+            atividade = "LIVRE";
         }
         else if (horas >= 22)
         {
-            atividade = ("CASA");
+            atividade = "CASA";
         }
         else
         {
-            atividade = ("FIM");
+            atividade = "FIM";
         }
 
     }

@@ -98,12 +98,12 @@ public class UIGame : MonoBehaviour
         futuro.value = dadoManager.futuro;
 
         //Mostrar os dados
-        mostraAluno.text = $"{dadoManager.numeroAluno:00}".ToString();
-        mostraPontos.text = $"{dadoManager.pontos:00}".ToString();
-        mostraAtividade.text = $"{tempoControle.atividade}".ToString();
+        mostraAluno.text = $"{dadoManager.numeroAluno:00}";
+        mostraPontos.text = $"{dadoManager.pontos:00}";
+        mostraAtividade.text = $"{tempoControle.atividade}";
         // The 0 format rounds to a whole number, so a multiplier of 1.5 shows as "X 2".
-        mostraMF.text = $"X {dadoManager.futuroMutiplicador:0}".ToString();
-        mostraMI.text = $"X {dadoManager.pontosMutiplicador:0}".ToString();
+        mostraMF.text = $"X {dadoManager.futuroMutiplicador:0}";
+        mostraMI.text = $"X {dadoManager.pontosMutiplicador:0}";
 
         // The scrollbar clamps its value to 0..1, so victory shows once futuro reaches 1; the
         // panel stays active on later frames.
