@@ -21,8 +21,8 @@ public class Rotacao : MonoBehaviour
     {
         // Degrees per second: scaling by deltaTime keeps the spin speed independent of frame rate
         // and stops it while timeScale is 0.
-        sol.transform.Rotate(new Vector3(0,0,1),rotacaoSol*Time.deltaTime);
-        terra.transform.Rotate(new Vector3(0, -1, 0), rotacaoTerra * Time.deltaTime);
-        nuvem.transform.Rotate(new Vector3(0, -1, 0), rotacaoNuvem * Time.deltaTime);
+        sol.transform.Rotate(Vector3.forward,rotacaoSol*Time.deltaTime);
+        terra.transform.Rotate(Vector3.down, rotacaoTerra * Time.deltaTime);
+        nuvem.transform.Rotate(Vector3.down, rotacaoNuvem * Time.deltaTime);
     }
 }

@@ -80,7 +80,7 @@ public class SistemaCamera : MonoBehaviour
     /// </summary>
     public void MovimetoDaCameraMouse()
     {
-        Vector3 movimetoInput = new Vector3(0, 0, 0);
+        Vector3 movimetoInput = Vector3.zero;
         if(Input.GetMouseButtonDown(0))
         {
             mouseMovi = true;

@@ -162,9 +162,9 @@ public class UI : MonoBehaviour
         // Shrinks the logo and name to scale 1 and moves them aside to make room for the menu;
         // MenuToStart reverses this with scale 1.8.
         logoRectTransform.DOAnchorPos(new Vector2(-800, -200), moveTime);
-        logoRectTransform.DOScale(new Vector3(1, 1, 1), scaleTime);
+        logoRectTransform.DOScale(Vector3.one, scaleTime);
         nomeRectTransform.DOAnchorPos(new Vector2(-400, -200), moveTime);
-        nomeRectTransform.DOScale(new Vector3(1, 1, 1), scaleTime);
+        nomeRectTransform.DOScale(Vector3.one, scaleTime);
     }
 
     // Some inicio, opcao, credito e sair, e aumenta o tamanho do Logo e movimento
