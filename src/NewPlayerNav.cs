@@ -153,7 +153,7 @@ public class NewPlayerNav : MonoBehaviour
 
         // 0.5 units is the arrival radius for the walk animation; agent stopping distance is not
         // used here.
-        if (Vector3.Distance(aluno.transform.position, alvo.transform.position) >= 0.5f)
+        if (Vector3.Distance(aluno.position, alvo.position) >= 0.5f)
         {
             animator.SetBool("Andando", true);
 

@@ -96,7 +96,7 @@ public class PlayerNav : MonoBehaviour
         // or this throws.
         agent.SetDestination(alvo.position);
         
-        if(Vector3.Distance(aluno.transform.position, alvo.transform.position) >= 0.5f)
+        if(Vector3.Distance(aluno.position, alvo.position) >= 0.5f)
         {
             animator.SetBool("Andando", true);
 
