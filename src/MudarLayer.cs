@@ -19,9 +19,9 @@ public class MudarLayer : MonoBehaviour
     {
         other.gameObject.layer = this.gameObject.layer;
         // Only direct children are changed; deeper descendants keep their old layer.
-        foreach (Transform i in other.transform)
+        foreach (Transform filho in other.transform)
         {
-            i.gameObject.layer = this.gameObject.layer;
+            filho.gameObject.layer = this.gameObject.layer;
         }
     }
 }

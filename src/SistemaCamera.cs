@@ -115,8 +115,8 @@ public class SistemaCamera : MonoBehaviour
 
     public void RotacaoDaCamera()
     {
-        float roatcaoInput = inputsistema.cameraRotacao.ReadValue<float>();
-        transform.eulerAngles += new Vector3(0, roatcaoInput * cameraRotacaoVelociade * Time.deltaTime, 0);
+        float rotacaoInput = inputsistema.cameraRotacao.ReadValue<float>();
+        transform.eulerAngles += new Vector3(0, rotacaoInput * cameraRotacaoVelociade * Time.deltaTime, 0);
     }
 
     public void ZoomDaCamera()
