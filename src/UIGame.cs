@@ -90,8 +90,8 @@ public class UIGame : MonoBehaviour
         Cursor.SetCursor(cursor, Vector2.zero, CursorMode.ForceSoftware);
 
 
-        // Called every frame, so a new fade tween is started on each CanvasGroup every frame while
-        // the zoom condition holds.
+        // Called every frame, so a new fade tween, toward 1 or 0 by the zoom, is started on each
+        // CanvasGroup every frame.
         CanvaFade();
 
         //Barra do futuro
